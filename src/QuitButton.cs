@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class QuitButton : MonoBehaviour {
+
+	/// <summary>
+	/// Exits the application on selection.
+	/// </summary>
+	public void SelectMenuElement() {
+		Application.Quit();	
+	}	
+}
