@@ -397,7 +397,7 @@ public class ChallengeMenu_Manager : MonoBehaviour
 		
 			// Locked boxes get medalMaterials[0]. For unlocked boxes, medalScores[2], [1] and [0]
 			// are the thresholds from best to worst, giving materials 4, 3 and 2, with 1 as no
-			// medal. HIGHSCORE compares with >= and FASTESTTIME with <=. The score >= 0 check
+			// medal. HIGHSCORE compares with >= and LOWSCORE with <=. The score >= 0 check
 			// keeps an unplayed -1 from counting as a fast time.
 			if (score == -2)
 			{
@@ -406,19 +406,19 @@ public class ChallengeMenu_Manager : MonoBehaviour
 			else
 			{
 				if (((score >= challengeBoxes[i].GetComponent <ChallengeMenu_Box>().medalScores[2] && challengeBoxes[i].GetComponent <ChallengeMenu_Box>().scoreType == Challenge.ScoreType.HIGHSCORE) ||
-				    (score <= challengeBoxes[i].GetComponent <ChallengeMenu_Box>().medalScores[2] && challengeBoxes[i].GetComponent <ChallengeMenu_Box>().scoreType == Challenge.ScoreType.FASTESTTIME)) && score >= 0
+				    (score <= challengeBoxes[i].GetComponent <ChallengeMenu_Box>().medalScores[2] && challengeBoxes[i].GetComponent <ChallengeMenu_Box>().scoreType == Challenge.ScoreType.LOWSCORE)) && score >= 0
 				)
 				{
 					miniMedals[i].GetComponent<Renderer>().material = medalMaterials[4];
 				}
 				else if (((score >= challengeBoxes[i].GetComponent <ChallengeMenu_Box>().medalScores[1] && challengeBoxes[i].GetComponent <ChallengeMenu_Box>().scoreType == Challenge.ScoreType.HIGHSCORE) ||
-				    (score <= challengeBoxes[i].GetComponent <ChallengeMenu_Box>().medalScores[1] && challengeBoxes[i].GetComponent <ChallengeMenu_Box>().scoreType == Challenge.ScoreType.FASTESTTIME)) && score >= 0
+				    (score <= challengeBoxes[i].GetComponent <ChallengeMenu_Box>().medalScores[1] && challengeBoxes[i].GetComponent <ChallengeMenu_Box>().scoreType == Challenge.ScoreType.LOWSCORE)) && score >= 0
 				)
 				{
 					miniMedals[i].GetComponent<Renderer>().material = medalMaterials[3];
 				}
 				else if (((score >= challengeBoxes[i].GetComponent <ChallengeMenu_Box>().medalScores[0] && challengeBoxes[i].GetComponent <ChallengeMenu_Box>().scoreType == Challenge.ScoreType.HIGHSCORE) ||
-				    (score <= challengeBoxes[i].GetComponent <ChallengeMenu_Box>().medalScores[0] && challengeBoxes[i].GetComponent <ChallengeMenu_Box>().scoreType == Challenge.ScoreType.FASTESTTIME)) && score >= 0
+				    (score <= challengeBoxes[i].GetComponent <ChallengeMenu_Box>().medalScores[0] && challengeBoxes[i].GetComponent <ChallengeMenu_Box>().scoreType == Challenge.ScoreType.LOWSCORE)) && score >= 0
 				)
 				{
 					miniMedals[i].GetComponent<Renderer>().material = medalMaterials[2];
@@ -604,7 +604,7 @@ public class ChallengeMenu_Manager : MonoBehaviour
 			}
 			
 		}
-		else if (challengeType == Challenge.ChallengeType.SUPERFOOTY)
+		else if (challengeType == Challenge.ChallengeType.SPARKLETEAM)
 		{
 			ArenaManager.arenaName = "Super Footy";
 			ColorManager.team2Color = TeamColor.GLITTER;

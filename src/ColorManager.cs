@@ -1,16 +1,6 @@
 using System;
 using UnityEngine;
 
-public enum TeamColor
-{
-	RED,
-	BLUE,
-	VIOLET,
-	GREEN,
-	ORANGE,
-	YELLOW
-}
-
 public class ColorManager : MonoBehaviour
 {
 	public Color[] colorAssigners;

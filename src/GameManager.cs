@@ -321,7 +321,7 @@ public class GameManager : MonoBehaviour {
             otherTeam.goalText.GetComponent<TextMesh>().text = (string)(LocalizationManager.gameTextHashTable["inGame_goal"]);
         }
 	    
-		if(GameModeManager.gameMode == GameModeManager.GameMode.GOALS){
+		if(GameModeManager.gameMode == GameModeManager.GameMode.SCORE){
 		
 		    // Any team reaching the target wins. The buzzer and flag are set per team, so the loop
 		    // does not stop at the first winner.
