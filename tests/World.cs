@@ -25,6 +25,7 @@ public abstract class World : IDisposable
 		foreach (KeyValuePair<FieldInfo, object> s in initialStatics)
 			s.Key.SetValue(null, s.Value is ICollection && !(s.Value is Array) ? Activator.CreateInstance(s.Value.GetType()) : s.Value is Array ? ((Array)s.Value).Clone() : s.Value);
 		Host.Reset();
+		Steamworks.SteamUserStats.Clear();
 	}
 
 	public virtual void Dispose() { }
