@@ -117,8 +117,11 @@ public static class Scenes
 		GameModeManager.gameMode = GameModeManager.GameMode.SCORE;
 	}
 
-	/// <summary>The Arena3D scene: managers, two teams, one small arena, the puck, the ball prefab and the HUD.</summary>
-	public static GameManager Arena(bool steam = false)
+	/// <summary>
+	/// The Arena3D scene: managers, two teams, one small arena, the puck, the ball prefab and the HUD.
+	/// A challenge adds its own objects through more, before the match starts.
+	/// </summary>
+	public static GameManager Arena(bool steam = false, Action<GameManager> more = null)
 	{
 		Localization();
 		Palette();
@@ -173,6 +176,7 @@ public static class Scenes
 		GUI_Timer timer = Make("Timer", null, typeof(TextMesh), typeof(GUI_Timer)).GetComponent<GUI_Timer>();
 		timer.gameOverText = Text("GameOverText");
 
+		if (more != null) more(game);
 		// Last, as the engine's execution order has it: its Awake starts the match.
 		Make<Globals>("Globals").gameManagerAssigner = game;
 		return game;
