@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Text;
@@ -26,28 +25,14 @@ public class EXCELREADER
 			if (!reader.Read())
 				return table;
 
-			List<string> usedNames = new List<string>();
 			for (int i = 0; i < reader.FieldCount; i++)
-			{
-				object header = reader.GetValue(i);
-				string name = header == null ? string.Empty : header.ToString().Trim();
-				if (name == string.Empty)
-					name = "Column" + i;
-				// DataTable refuses duplicate names, so repeats get their index appended.
-				if (usedNames.Contains(name))
-					name = name + "_" + i;
-				usedNames.Add(name);
-				table.Columns.Add(name, typeof(object));
-			}
+				table.Columns.Add(Convert.ToString(reader.GetValue(i)), typeof(object));
 
 			while (reader.Read())
 			{
 				DataRow row = table.NewRow();
-				for (int i = 0; i < table.Columns.Count && i < reader.FieldCount; i++)
-				{
-					object value = reader.GetValue(i);
-					row[i] = value ?? DBNull.Value;
-				}
+				for (int i = 0; i < table.Columns.Count; i++)
+					row[i] = reader.GetValue(i) ?? DBNull.Value;
 				table.Rows.Add(row);
 			}
 		}
