@@ -18,7 +18,7 @@ public class ProfileScreen : MonoBehaviour {
 		}
 	}
 	
-	void InitializeMenuList() {
+	void InitiliazeMenuList() {
 		if(GetComponent<MenuList>().previousMenu.selectedElement) {
 			GetComponent<MenuList>().previousMenu.selectedElement.GetComponent<ProfileListElement>().darkSymbol = profileList.darkSymbols[MenuGlobals.menuManager.selectedAccount.symbol]; 
 			GetComponent<MenuList>().previousMenu.selectedElement.GetComponent<ProfileListElement>().lightSymbol = profileList.lightSymbols[MenuGlobals.menuManager.selectedAccount.symbol];

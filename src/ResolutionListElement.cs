@@ -4,7 +4,7 @@ public class ResolutionListElement : MonoBehaviour {
 	
 	public int resolutionIndex;
 	
-	void Awake() {
+	void Start() {
 		// Marks itself default in the selected menu if it matches the current screen size.
 		if(Screen.width == Screen.resolutions[resolutionIndex].width && Screen.height == Screen.resolutions[resolutionIndex].height) {
 			MenuGlobals.menuManager.menuNavigator.selectedMenu.defaultElement = GetComponent<ListElement>();

@@ -3,7 +3,7 @@ using UnityEngine;
 public class SaveLocalization : MonoBehaviour
 {
 	/// <summary>
-	/// The Start check below does nothing with the stored language, whatever this flag holds.
+	/// Set once a saved language has skipped the screen, so a later visit from the menu shows it.
 	/// </summary>
 	public static bool localizationScreenSkipped;
 
@@ -12,6 +12,9 @@ public class SaveLocalization : MonoBehaviour
 	{
 		if(PlayerPrefs.HasKey("LocalizationLanguage") && !localizationScreenSkipped)
 		{
+			LocalizationManager.language = PlayerPrefs.GetString("LocalizationLanguage");
+			localizationScreenSkipped = true;
+			Application.LoadLevel("LoadMainMenuNew");
 		}
 	}
 }
