@@ -14,6 +14,18 @@ public class ChooseMapButton : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
+		// Ready once a box is signed in and every active box is signed in and on a team.
+		int activeBoxes = 0;
+		int readyBoxes = 0;
+		foreach (PlayerBox_V2 box in MenuGlobals.menuManager.playerSelectionManager_V2.playerBoxes)
+		{
+			if (box.boxActive)
+				activeBoxes++;
+			if (box.boxActive && box.currentState == PlayerBox_V2.PlayerBoxState.SIGNEDIN && box.currentTeam != -1)
+				readyBoxes++;
+		}
+		everybodyReady = readyBoxes > 0 && readyBoxes == activeBoxes;
+		
 		arrow.SetActive(everybodyReady);
 		text.SetActive(everybodyReady);
 		

@@ -44,6 +44,7 @@ public class PlayerBox_ColorChange : MonoBehaviour {
 		if(inputX && playerBox.currentTeam != -1)
 		{
 			CycleTeamColors();
+			MenuGlobals.menuManager.playerSelectionCameraOverlay.SetColor(ColorManager.GetColor(ColorManager.team1Color),ColorManager.GetColor(ColorManager.team2Color));
 		}
 	}
 

@@ -101,6 +101,33 @@ public class PlayerSelectionManager_V2 : MonoBehaviour
 	}
 	
 	/// <summary>
+	/// Choose Map (its SendMessageButton): hands the line-up on in players, the signed-in boxes in box
+	/// order and then each team's AIs, and the controls to the map menus.
+	/// </summary>
+	public void ChooseMap()
+	{
+		players = new List<PlayerData>();
+		for (int i=0; i<playerBoxes.Length; i++)
+			if (playerBoxes[i].currentState == PlayerBox_V2.PlayerBoxState.SIGNEDIN)
+				AddPlayer(new PlayerData(false, 0, playerBoxes[i].controllerNumber, playerBoxes[i].currentTeam), playerBoxes[i].playerAccount);
+		
+		PlayerSelectionOptions_Manager options = MenuGlobals.menuManager.playerSelectionOptions_Manager;
+		for (int i=0; i<options.numTeam0AIScroller.currentValue; i++)
+			AddPlayer(new PlayerData(true, options.team0AIDifficultyScroller.currentValue, -1, 0), new Account());
+		for (int i=0; i<options.numTeam1AIScroller.currentValue; i++)
+			AddPlayer(new PlayerData(true, options.team1AIDifficultyScroller.currentValue, -1, 1), new Account());
+		
+		MenuGlobals.menuManager.menuNavigator.navigationActive = true;
+	}
+	
+	void AddPlayer(PlayerData player, Account account)
+	{
+		player.account = account;
+		player.teamColor = player.team == 0 ? ColorManager.team1Color : ColorManager.team2Color;
+		players.Add(player);
+	}
+	
+	/// <summary>
 	/// Kept static so the previous line-up survives a scene reload.
 	/// </summary>
 	public static System.Collections.Generic.List<PlayerData> players=null;//Class for ReSignInPlayers
