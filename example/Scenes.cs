@@ -265,6 +265,7 @@ public static class Scenes
 			float side = t == 0 ? -1 : 1;
 			arena.goalNodes[t] = Make("GoalNode" + t, arena.transform);
 			arena.goalNodes[t].transform.position = new Vector3(11 * side, 0);
+			arena.goalNodes[t].transform.eulerAngles = new Vector3(0, 0, 180 * t); // facing into the field, as the AI reads it
 			arena.goalieNodes[t] = Make("GoalieNodes" + t, arena.transform);
 			for (int g = -1; g <= 1; g++)
 				Make("GoalieNode", arena.goalieNodes[t].transform, typeof(MeshRenderer), typeof(GoalieNode)).transform.position = new Vector3(9.5f * side, g);

@@ -86,6 +86,7 @@ public class PathfindingManager : MonoBehaviour {
 				if (newDistance < c.nodeB.tentativeDistance)
 				{
 					c.nodeB.tentativeDistance = newDistance;
+					c.nodeB.previousNode = node;
 				}
 			}
 		}
@@ -162,7 +163,7 @@ public class PathfindingManager : MonoBehaviour {
 			{
 				//visit next node
 				if (next.nodeA != null && next.nodeB != null)
-				VisitNode(next.nodeB, next.nodeA);
+				VisitNode(next.nodeB, next.nodeB.previousNode);
 			}
 			
 			else
@@ -187,8 +188,6 @@ public class PathfindingManager : MonoBehaviour {
 			{
 				finalPath.Add(finalPath[finalPath.Count-1].previousNode);
 			}
-			
-			finalPath.Add(startNode);
 			
 			// The path was collected from end to start, so it is reversed to run start to end.
 			finalPath.Reverse();

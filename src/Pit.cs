@@ -14,9 +14,8 @@ public class Pit : MonoBehaviour {
         if (collider2D.gameObject.GetComponent<BallData>())
         { // Make sure it's a player
 
+            // Fall() counts the death itself, through BallDeathRespawn.Kill.
             collider2D.gameObject.GetComponent<BallFall>().Fall();
-            // Fall() runs first, then the death is counted, once for each trigger entry.
-            collider2D.gameObject.GetComponent<BallData>().playerData.deaths += 1; // Death count
 
         }
     }
