@@ -43,6 +43,7 @@ namespace UnityEngine
 			PlayerPrefs.DeleteAll();
 			Application.Reset();
 			Screen.Reset();
+			QualitySettings.SetQualityLevel(0);
 		}
 
 		/// <summary>A template object for Instantiate, as a prefab asset is: it never runs.</summary>
@@ -80,9 +81,14 @@ namespace UnityEngine
 		internal static void ActiveChanged(GameObject go, bool active)
 		{
 			if (building || go.IsPrefab) return;
-			if (active) { Wake(go); return; }
 			foreach (MonoBehaviour b in go.GetComponentsInChildren<MonoBehaviour>(true))
-				if (b.awoken && b.enabled) Call(b, "OnDisable", null);
+			{
+				GameObject o = b.gameObject;
+				while (o != go && o.activeSelf) o = o.transform.parent.gameObject;
+				if (o != go) continue;
+				if (!b.awoken) Wake(b);
+				else if (b.enabled) Call(b, active ? "OnEnable" : "OnDisable", null);
+			}
 		}
 
 		internal static void EnabledChanged(MonoBehaviour b, bool enabled)
