@@ -159,8 +159,12 @@ public class PlayerSelectionTests : World
 		return s;
 	}
 
-	/// <summary>The scene in the order its parts start: tables first, the level list before the navigator.</summary>
-	void Scene()
+	/// <summary>
+	/// The scene in the order its parts start: tables first, the selection manager (ReSignInPlayers reads
+	/// the last AI skills) before AIDifficultyManager, the level list before the navigator. The map menus
+	/// sit right of the player selection page ("Players", whose element reloads the scene).
+	/// </summary>
+	void Scene(bool firstFrame = true)
 	{
 		GameObject m = Make("Menu");
 		manager = m.AddComponent<MenuManager>();
@@ -191,7 +195,7 @@ public class PlayerSelectionTests : World
 		PlayerSelectionOptions_Scroller[] rows = {
 			options.numTeam0AIScroller = Scroller("Team0AIs", 10), options.numTeam1AIScroller = Scroller("Team1AIs", 10),
 			options.team0AIDifficultyScroller = Scroller("Team0Skill", 2, skills), options.team1AIDifficultyScroller = Scroller("Team1Skill", 2, skills) };
-		m.AddComponent<AIDifficultyManager>().teamScrollers = new[] { rows[2], rows[3] };
+		options.gameObject.AddComponent<AIDifficultyManager>().teamScrollers = new[] { rows[2], rows[3] };
 		MenuControllerNavigationField[] less = rows.Select(r => Field("Less", r.transform, r.gameObject, "Scroll", -1)).ToArray();
 		MenuControllerNavigationField[] more = rows.Select(r => Field("More", r.transform, r.gameObject, "Scroll", 1)).ToArray();
 		for (int i = 0; i < rows.Length; i++)
@@ -203,6 +207,9 @@ public class PlayerSelectionTests : World
 
 		GameObject slider = Make("Slider");
 		MenuList levels = Make<MenuList>("Levels", slider.transform);
+		levels.previousMenu = Page("Players", slider, null);
+		levels.previousMenu.gameObject.SetActive(true);
+		levels.previousMenu.defaultElement.gameObject.AddComponent<BackToPlayerSelection>();
 		LevelList levelList = manager.levelList = Make<LevelList>("LevelList", levels.transform);
 		levelList.levelListPrefab = Host.Prefab("Level");
 		levelList.levelListPrefab.AddComponent<TextMesh>();
@@ -249,7 +256,7 @@ public class PlayerSelectionTests : World
 
 		foreach (GameObject root in new[] { m, overlay, selection.gameObject, options.gameObject, slider, arena.gameObject, fader.gameObject, nav.gameObject, bar.gameObject, line.gameObject })
 			Defaults(root);
-		Host.Frame();
+		if (firstFrame) Host.Frame();
 	}
 
 	// ---- input ----
@@ -476,6 +483,35 @@ public class PlayerSelectionTests : World
 
 		Assert.Equal("MainMenuNew", Application.loadedLevelName);
 		Assert.Empty(PlayerSelectionManager_V2.players);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void BackFromTheMapMenusSignsTheLineUpBackIn()
+	{
+		AccountManager.CreateNewAccount("ANN");
+		Scene();
+		SignIn(0, 1);
+		Push(0, "Vertical", 1);
+		Press(KeyCode.RightArrow);
+		Press(KeyCode.Space);
+		Press(KeyCode.Space);
+		Press(KeyCode.DownArrow);
+		Press(KeyCode.DownArrow);
+		Press(KeyCode.Space);
+		Press(KeyCode.Escape);
+		Press(KeyCode.RightArrow);
+		Press(KeyCode.Space);
+		Host.BuildLevel = level => Scene(false);
+		Press(KeyCode.Escape);
+		Host.Frame();
+
+		Assert.Equal("PlayerSelectionV2", Application.loadedLevelName);
+		Assert.Equal(PlayerBox_V2.PlayerBoxState.SIGNEDIN, boxes[0].currentState);
+		Assert.Equal(1, boxes[0].currentTeam);
+		Assert.Equal("ANN", Shown(boxes[0].boxObject_signedIn));
+		Assert.Equal(1, options.numTeam0AIScroller.currentValue);
+		Assert.Equal(1, options.team0AIDifficultyScroller.currentValue);
 		Assert.Empty(Host.Errors);
 	}
 }
