@@ -30,7 +30,6 @@ namespace UnityEngine
 
 		public static void Destroy(Object o) { Destroy(o, 0); }
 		public static void Destroy(Object o, float delay) { if (o) Host.destroyQueue.Add(new KeyValuePair<float, Object>(Time.time + delay, o)); }
-		public static void DestroyImmediate(Object o) { Host.DestroyNow(o); }
 		public static void DontDestroyOnLoad(Object o)
 		{
 			GameObject go = o as GameObject ?? ((Component)o).gameObject;
@@ -75,7 +74,6 @@ namespace UnityEngine
 		{
 			GameObject copy = new GameObject(source.name, parent);
 			copy.layer = source.layer;
-			copy.tag = source.tag;
 			copy.activeSelf = source.activeSelf;
 			copy.transform.localPosition = source.transform.localPosition;
 			copy.transform.localRotation = source.transform.localRotation;
@@ -136,7 +134,6 @@ namespace UnityEngine
 		[NonSerialized] internal bool keptOnLoad, prefabRoot;
 		public Transform transform;
 		public int layer;
-		public string tag = "Untagged";
 		public bool activeSelf { get; internal set; }
 
 		public GameObject() : this("New Game Object") { }
@@ -237,7 +234,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return owner; } internal set { owner = value; } }
 		public Transform transform { get { return owner.transform; } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
-		public string tag { get { return owner.tag; } }
 
 		public T GetComponent<T>() where T : class { return owner.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }

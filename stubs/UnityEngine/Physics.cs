@@ -48,8 +48,7 @@ namespace UnityEngine
 	public class SpringJoint2D : Behaviour
 	{
 		public Rigidbody2D connectedBody;
-		public Vector2 anchor, connectedAnchor;
-		public float distance, frequency, dampingRatio;
+		public Vector2 connectedAnchor;
 	}
 
 	public struct ContactPoint2D
@@ -62,7 +61,6 @@ namespace UnityEngine
 	{
 		public Collider2D collider;
 		public ContactPoint2D[] contacts;
-		public Vector2 relativeVelocity;
 		public Collision2D(Collider2D other, Vector2 normal = default(Vector2))
 		{
 			collider = other;

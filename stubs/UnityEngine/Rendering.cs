@@ -93,10 +93,9 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1, pitch = 1, time;
-		public bool loop, isPlaying;
+		public bool isPlaying;
 		public void Play() { isPlaying = true; time = 0; }
 		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip clip, float volumeScale = 1) { }
 	}
 
 	public class ParticleSystem : Component

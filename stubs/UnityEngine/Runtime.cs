@@ -110,13 +110,11 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { values[key] = value; }
 		public static string GetString(string key, string fallback = "") { object v; return values.TryGetValue(key, out v) && v is string ? (string)v : fallback; }
 		public static void SetString(string key, string value) { values[key] = value; }
-		public static void Save() { }
 	}
 
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { Host.Errors.Add(message + ""); Console.Error.WriteLine("Error: " + message); }
 		public static void LogException(Exception e) { LogError(e); }
 	}
