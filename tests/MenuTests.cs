@@ -76,8 +76,6 @@ public class MenuTests : World
 
 	static ListElement Find(MenuList list, string name) { return list.transform.Find(name).GetComponent<ListElement>(); }
 	static string Text(MenuList list, string name) { return Find(list, name).GetComponent<TextMesh>().text; }
-	static AnimationCurve Curve() { return AnimationCurve.Linear(0, 0, 1, 1); }
-	static Texture2D[] Textures(int n) { return Enumerable.Range(0, n).Select(i => new Texture2D(1, 1)).ToArray(); }
 	static TextMesh Label(string name, Transform parent) { return Make<TextMesh>(name, parent); }
 
 	static GameObject Arrow(Transform parent)
@@ -151,90 +149,14 @@ public class MenuTests : World
 		create.gameObject.AddComponent<CreateNewAccountMenu>().playerBox = ProfileBox();
 	}
 
-	static PlayerBox_AccountDisplay Display(Transform parent)
-	{
-		PlayerBox_AccountDisplay d = Make<PlayerBox_AccountDisplay>("Account", parent);
-		d.accountName = Label("Name", d.transform);
-		d.symbolIcon = Make("Icon", d.transform);
-		d.symbolIcon.AddComponent<MeshRenderer>();
-		d.symbolTextures = Textures(3);
-		d.fadeCurve = Curve();
-		return d;
-	}
-
-	static GameObject[] Quads(Transform parent, int n)
-	{
-		return Enumerable.Range(0, n).Select(i =>
-		{
-			GameObject q = Make("Quad" + i, parent);
-			q.AddComponent<MeshRenderer>();
-			q.AddComponent<PlayerBox_Letter>().fadeCurve = Curve();
-			return q;
-		}).ToArray();
-	}
-
 	/// <summary>The player box the "New" entry opens, in profile mode, hidden inside its holder.</summary>
 	GameObject ProfileBox()
 	{
 		GameObject holder = Make("NewProfileBox");
-		box = Make<PlayerBox_V2>("PlayerBox", holder.transform);
+		box = PlayerSelectionTests.Box(0, holder.transform);
 		box.profileMenuMode = true;
-		box.verticalLines = Make("Lines", box.transform);
-		box.movementCurve = box.lineScaleCurve = Curve();
-		T State<T>(string name) where T : Component { GameObject g = Make(name, box.transform); g.SetActive(false); return g.AddComponent<T>(); }
-
-		PlayerBox_PressStart press = State<PlayerBox_PressStart>("PressStart");
-		press.accountDisplay = Display(press.transform);
-		press.movementCurve = Curve();
-		PlayerBox_ChooseAccount choose = State<PlayerBox_ChooseAccount>("ChooseAccount");
-		choose.scrollObject = choose.fadeInElements = Make("Scroll", choose.transform);
-		choose.leftAccount = Display(choose.transform).gameObject;
-		choose.middleAccount = Display(choose.transform).gameObject;
-		choose.rightAccount = Display(choose.transform).gameObject;
-		choose.selectAccountText = Label("Title", choose.transform);
-		choose.leftArrow = Arrow(choose.transform);
-		choose.rightArrow = Arrow(choose.transform);
-		choose.movementCurve = choose.fadeInCurve = Curve();
-		PlayerBox_SignedIn signedIn = State<PlayerBox_SignedIn>("SignedIn");
-		signedIn.accountDisplay = Display(signedIn.transform);
-		signedIn.movementCurve = signedIn.pulseCurve = Curve();
-		signedIn.pulseBox = Make("Pulse", signedIn.transform);
-		signedIn.pulseBox.AddComponent<MeshRenderer>();
-
-		PlayerBox_CreateAccountName name = State<PlayerBox_CreateAccountName>("EnterName");
-		name.leftArrow = Arrow(name.transform);
-		name.rightArrow = Arrow(name.transform);
-		name.movementCurve = name.fadeInCurve = Curve();
-		name.fadeInElements = name.scrollObject = Make("Scroll", name.transform);
-		name.enterNameTitleText = Label("Title", name.transform);
-		name.letterObjects = Quads(name.scrollObject.transform, 5);
-		name.currentNameDisplays = Enumerable.Range(0, 10).Select(i => Label("Slot" + i, name.transform)).ToArray();
-		name.letters = new[] { "A", "B", "END" };
-		name.letterTextures = Textures(3);
-		PlayerBox_PickSymbol symbol = State<PlayerBox_PickSymbol>("PickSymbol");
-		symbol.leftArrow = Arrow(symbol.transform);
-		symbol.rightArrow = Arrow(symbol.transform);
-		symbol.movementCurve = symbol.fadeInCurve = Curve();
-		symbol.fadeInElements = symbol.scrollObject = Make("Scroll", symbol.transform);
-		symbol.symbolObjects = Quads(symbol.scrollObject.transform, 5);
-		symbol.symbolNameText = Label("SymbolName", symbol.transform);
-		symbol.pickSymbolTitleText = Label("Title", symbol.transform);
-		symbol.symbolNames = new[] { "Circle", "Triangle", "Square" };
-		symbol.symbolTextures = Textures(3);
-		PlayerBox_NameError nameError = State<PlayerBox_NameError>("NameError");
-		nameError.errorText = Label("Error", nameError.transform);
-		PlayerBox_LoginError loginError = State<PlayerBox_LoginError>("LoginError");
-		loginError.errorText = Label("Error", loginError.transform);
-
-		box.boxObject_pressStart = press.gameObject;
-		box.boxObject_chooseAccount = choose.gameObject;
-		box.boxObject_signedIn = signedIn.gameObject;
-		box.boxObject_createAccountName = name.gameObject;
-		box.boxObject_pickSymbol = symbol.gameObject;
-		box.boxObject_nameError = nameError.gameObject;
-		box.boxObject_loginError = loginError.gameObject;
-		box.boxObject_colorChange = Make("ColorChange", box.transform);
-		box.boxObject_colorChange.AddComponent<PlayerBox_ColorChange>();
+		box.boxObject_createAccountName.GetComponent<PlayerBox_CreateAccountName>().letters = new[] { "A", "B", "END" };
+		PlayerSelectionTests.Defaults(holder);
 		holder.SetActive(false);
 		return holder;
 	}

@@ -23,7 +23,7 @@ public class PlayerSelectionTests : World
 	// ---- scene building ----
 
 	/// <summary>Unity's defaults for what the editor keeps: "" for strings, empty arrays, curves.</summary>
-	static void Defaults(GameObject root)
+	internal static void Defaults(GameObject root)
 	{
 		foreach (MonoBehaviour b in root.GetComponentsInChildren<MonoBehaviour>(true))
 			foreach (FieldInfo f in b.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => f.GetValue(b) == null))
@@ -58,7 +58,7 @@ public class PlayerSelectionTests : World
 		return g.AddComponent<T>();
 	}
 
-	static PlayerBox_V2 Box(int i, Transform parent)
+	internal static PlayerBox_V2 Box(int i, Transform parent)
 	{
 		PlayerBox_V2 box = Make<PlayerBox_V2>("Box" + i, parent);
 		Transform t = box.transform;
