@@ -5,9 +5,8 @@ namespace Steamworks
 {
 	public static class SteamUserStats
 	{
-		// Achievement API name -> set. storeCount counts successful StoreStats calls.
+		// Achievement API name -> set.
 		static readonly Dictionary<string, bool> achievements = new Dictionary<string, bool>();
-		static int storeCount;
 
 		public static bool SetAchievement(string name)
 		{
@@ -29,23 +28,13 @@ namespace Steamworks
 
 		public static bool StoreStats()
 		{
-			if (!SteamManager.Initialized)
-				return false;
-			storeCount++;
-			return true;
+			return SteamManager.Initialized;
 		}
 
-		/// <summary>For the host and tests: the number of StoreStats calls that went through.</summary>
-		public static int StoreCount
-		{
-			get { return storeCount; }
-		}
-
-		/// <summary>For the host and tests: forgets every achievement and the store count.</summary>
+		/// <summary>For the host and tests: forgets every achievement.</summary>
 		public static void Clear()
 		{
 			achievements.Clear();
-			storeCount = 0;
 		}
 	}
 }
