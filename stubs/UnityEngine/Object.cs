@@ -98,7 +98,7 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					bool engineData = t.Assembly == typeof(Object).Assembly;
-					if (f.IsNotSerialized || !engineData && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+					if (f.IsDefined(typeof(NonSerializedAttribute)) || !engineData && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
 					f.SetValue(to, Remap(f.GetValue(from), map));
 				}
 		}
