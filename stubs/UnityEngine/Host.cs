@@ -123,32 +123,22 @@ namespace UnityEngine
 			return true;
 		}
 
-		static IEnumerable<MonoBehaviour> Running()
-		{
-			return sceneObjects.ToList().Where(go => go && !go.IsPrefab && go.activeInHierarchy)
-				.SelectMany(go => go.components.OfType<MonoBehaviour>().ToList())
-				.Where(b => b.enabled && b.awoken && !b.destroyed && b.gameObject.activeInHierarchy);
-		}
-
 		/// <summary>Runs one frame of the given length in seconds (scaled by Time.timeScale).</summary>
 		public static void Frame(float seconds = 1f / 60f)
 		{
 			if (building) Wake();
 			Time.Advance(seconds);
-			foreach (MonoBehaviour b in Running().ToList())
-				if (!b.started && b.enabled && !b.destroyed) { b.started = true; Call(b, "Start", null); }
-			if (Time.timeScale > 0)
-				foreach (MonoBehaviour b in Running().Where(x => x.started).ToList())
-					if (b.enabled && !b.destroyed) Call(b, "FixedUpdate", null);
-			foreach (MonoBehaviour b in Running().Where(x => x.started).ToList())
-				if (b.enabled && !b.destroyed) Call(b, "Update", null);
+			List<MonoBehaviour> running = sceneObjects.ToList().Where(go => go && !go.IsPrefab && go.activeInHierarchy)
+				.SelectMany(go => go.components.OfType<MonoBehaviour>()).Where(b => b.awoken).ToList();
+			Phase(running, "Start");
+			if (Time.timeScale > 0) Phase(running, "FixedUpdate");
+			Phase(running, "Update");
 			foreach (Pending p in invokes.Where(x => x.time <= Time.time).OrderBy(x => x.time).ToList())
 			{
 				invokes.Remove(p);
 				if (p.target) Call(p.target, p.method, null);
 			}
-			foreach (MonoBehaviour b in Running().Where(x => x.started).ToList())
-				if (b.enabled && !b.destroyed) Call(b, "LateUpdate", null);
+			Phase(running, "LateUpdate");
 			foreach (KeyValuePair<float, Object> d in destroyQueue.Where(x => x.Key <= Time.time).ToList())
 			{
 				destroyQueue.Remove(d);
@@ -157,6 +147,17 @@ namespace UnityEngine
 			Input.EndFrame();
 			string level = Application.TakeLevelToLoad();
 			if (level != null) LoadLevel(level);
+		}
+
+		// Calls a lifecycle method on the behaviours still enabled and active; Start once, before the first Update.
+		static void Phase(List<MonoBehaviour> running, string method)
+		{
+			foreach (MonoBehaviour b in running)
+				if (b.enabled && !b.destroyed && b.gameObject.activeInHierarchy && b.started == (method != "Start"))
+				{
+					if (method == "Start") b.started = true;
+					Call(b, method, null);
+				}
 		}
 
 		/// <summary>Runs frames for the given time in seconds of unscaled time.</summary>
