@@ -300,7 +300,7 @@ public static class Scenes
 	static GameObject Ball()
 	{
 		GameObject ball = Prefab("Ball", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(BallData), typeof(BallInput), typeof(BallMovement),
-			typeof(BallHandling), typeof(BallShove), typeof(BallSprint), typeof(BallDeathRespawn), typeof(BallFall), typeof(BallSymbol),
+			typeof(BallShove), typeof(BallHandling), typeof(BallSprint), typeof(BallDeathRespawn), typeof(BallFall), typeof(BallSymbol),
 			typeof(BallNameTag), typeof(BallTrail), typeof(BallSpecialColors), typeof(BallFire), typeof(BallAI_v2), typeof(ReplayStorage));
 		ball.layer = LayerMask.NameToLayer("Player");
 		BallData data = ball.GetComponent<BallData>();

@@ -71,6 +71,7 @@ public class ArenaTests : ArenaWorld
 		Shoot();
 		Vector2 tap = puck.rigidbody2D.velocity; // as shot, before the puck's speed cap
 		Assert.Null(alice.carryObject);
+		Assert.Equal(0, alice.GetComponent<BallShove>().shoveTimer); // the tap shot did not also shove
 		Assert.True(tap.x > 0 && Mathf.Abs(tap.y) < 0.01f * tap.x, tap.ToString());
 		Host.Frame();
 		Assert.False(meter.enabled);

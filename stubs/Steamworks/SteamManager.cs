@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class SteamManager : MonoBehaviour
 {
-	static SteamManager instance;
+	internal static SteamManager instance;
 
 	public static bool Initialized
 	{

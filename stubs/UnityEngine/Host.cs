@@ -29,7 +29,7 @@ namespace UnityEngine
 		/// <summary>Called with the level's name when Application.LoadLevel ends a scene, to build the next one.</summary>
 		public static Action<string> BuildLevel;
 
-		/// <summary>A fresh world: no objects, time at zero, no input, empty PlayerPrefs.</summary>
+		/// <summary>A fresh world: no objects, time at zero, no input, empty PlayerPrefs, no Steam.</summary>
 		public static void Reset()
 		{
 			sceneObjects.Clear();
@@ -44,6 +44,7 @@ namespace UnityEngine
 			Application.Reset();
 			Screen.Reset();
 			QualitySettings.SetQualityLevel(0);
+			SteamManager.instance = null; // the last world's Steam, whose SteamManager was never destroyed
 		}
 
 		/// <summary>A template object for Instantiate, as a prefab asset is: it never runs.</summary>
