@@ -43,7 +43,7 @@ public class BallDeathRespawn : MonoBehaviour {
 		
 		// The carried object is dropped with zero force so it stays where the ball died.
 		if(GetComponent<BallData>().carryObject != null) {
-			GetComponent<BallHandling>().Drop(GetComponent<BallData>().carryObject, 0f, true);
+			GetComponent<BallHandling>().Drop(GetComponent<BallData>().carryObject, 0f, false);
 		}
 
 		GetComponent<BallData>().playerData.deaths += 1;

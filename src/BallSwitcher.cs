@@ -66,7 +66,7 @@ public class BallSwitcher : MonoBehaviour {
 		otherBall.GetComponent<BallInput>().buttonName_sprint = string.Empty;
 		otherBall.GetComponent<BallInput>().buttonName_sprintAlt = string.Empty;
 		otherBall.GetComponent<BallNameTag>().nameTag.text = string.Empty;
-		GetComponent<BallNameTag>().enabled = false;
+		otherBall.GetComponent<BallNameTag>().enabled = false;
 	}
 
 

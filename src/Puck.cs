@@ -85,7 +85,7 @@ public class Puck : MonoBehaviour {
 		
 		// Pass time accumulates only while the current carrier and the previous carrier are on the
 		// same team.
-		if (carryer != null && lastCarryer != null && lastCarryer.GetComponent<BallData>().team == carryer.GetComponent<BallData>().team)
+		if (carryer != null && lastLastCarryer != null && lastLastCarryer.GetComponent<BallData>().team == carryer.GetComponent<BallData>().team)
 		{
 			passTimer += Time.deltaTime;
 		}

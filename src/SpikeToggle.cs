@@ -5,9 +5,8 @@ public class SpikeToggle : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// Cleared every frame, so the toggle below lasts only one frame; Tab and any pad's Y
-		// button flip it, and two presses in the same frame cancel out.
-		ArenaManager.noSpikes = false;
+		// Tab and any pad's Y button flip it until the next press; two presses in the same frame
+		// cancel out.
 		if (Input.GetKeyDown(KeyCode.Tab))
 		{
 			ArenaManager.noSpikes = !ArenaManager.noSpikes;

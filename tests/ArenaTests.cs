@@ -149,6 +149,30 @@ public class ArenaTests : ArenaWorld
 		Assert.Same(game.puck, robot.carryObject);
 		Assert.False(puck.beingShotAtGoal);
 		Assert.Equal(opponent ? 1 : 0, robot.playerData.interceptions);
+		Host.Run(1);
+		Assert.Equal(opponent ? -1 : 1, puck.passTimer, 1); // pass time runs only for a teammate's catch
+	}
+
+	[Fact]
+	public void SwitchingBallsMovesTheNameTagToTheBallTakenOver()
+	{
+		Play();
+		BallData robot = Robot(0);
+		Host.Frame();
+		robot.gameObject.AddComponent<BallSwitcher>().SwitchWith(alice);
+		Host.Frame();
+		Assert.Equal("ALICE", robot.GetComponent<BallNameTag>().nameTag.text);
+		Assert.Equal("", alice.GetComponent<BallNameTag>().nameTag.text);
+	}
+
+	[Fact]
+	public void TabTurnsTheSpikesOffUntilPressedAgain()
+	{
+		Make<SpikeToggle>("SpikeToggle");
+		Press(KeyCode.Tab);
+		Assert.True(ArenaManager.noSpikes);
+		Press(KeyCode.Tab);
+		Assert.False(ArenaManager.noSpikes);
 	}
 
 	[Theory]
