@@ -176,15 +176,18 @@ public class BallAI_v2 : MonoBehaviour {
 	}
 
 	public bool JammedUp() {
-		// Only the two chasing states can become jammed. Every other state leaves jamUpTimer alone
-		// here, and Update keeps adding to it.
-		if (currentState != AIState.ChasingPuck && currentState != AIState.ChasingPlayer) return false;
+		// Only the two chasing states can become jammed. Every other state clears jamUpTimer, so
+		// only time spent chasing counts.
+		if (currentState != AIState.ChasingPuck && currentState != AIState.ChasingPlayer) {
+			jamUpTimer = 0;
+			return false;
+		}
 		if (puck.carryer != gameObject) {
 			float dist = Vector2.Distance(transform.position, puck.transform.position);
 			if (dist < 3) {
-				// jamUpTimer grows every frame in Update and is reset whenever the player is 3 or
-				// more units from the puck or is carrying it. So JamUp only triggers after 2.5
-				// seconds spent within 3 units of a puck the player doesn't hold.
+				// jamUpTimer grows every frame in Update and is reset whenever the player is not
+				// chasing, is 3 or more units from the puck or is carrying it. So JamUp only triggers
+				// after 2.5 seconds spent chasing within 3 units of a puck the player doesn't hold.
 				if (jamUpTimer > 2.5f) return true;
 			}else {
 				jamUpTimer = 0;

@@ -67,8 +67,8 @@ public class PathfindingManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Marks the node as settled and relaxes the tentative distances of its neighbours that have
-	/// not been visited yet.
+	/// Marks the node as settled and relaxes, over unblocked connections, the tentative distances
+	/// of its neighbours that have not been visited yet.
 	/// </summary>
 	public void VisitNode ( PathfindingNode node, PathfindingNode previousNode )
 	{		
@@ -79,7 +79,7 @@ public class PathfindingManager : MonoBehaviour {
 		//update distances
 		foreach (PathfindingConnection c in node.localConnections)
 		{
-			if (!visitedNodes.Contains(c.nodeB))
+			if (!visitedNodes.Contains(c.nodeB) && !c.connectionBlocked)
 			{
 				float newDistance = node.tentativeDistance + c.connectionDistance;
 
