@@ -98,7 +98,7 @@ public class GoaliePractice_Manager : MonoBehaviour {
 	
 	void Update () {
 		
-		if (puckReleased && !goalScored)
+		if (puckReleased && !goalScored && !gameEnded)
 		{
 			timeSinceRelease += Time.deltaTime;
 			

@@ -37,9 +37,9 @@ public class Shootout_Manager : MonoBehaviour
 	//ResetRound only if the code doesn't know that the round is ending (like the Goalie_Manager object doesn't respawn when the ball is out of position if it's actually time to end the game)
 	public void ResetRound()
 	{
-		// When shotsRemaining reaches 1 the next reset ends the game instead of starting another
-		// shot, so the text never shows 0.
-		if(shotsRemaining > 1)
+		// When shotsRemaining reaches 0 the next reset ends the game instead of starting another
+		// shot, so the last of the 11 shots shows 0.
+		if(shotsRemaining > 0)
 		{
 			goalText.SetActive(false);
 			
@@ -107,7 +107,7 @@ public class Shootout_Manager : MonoBehaviour
 	void Update()
 	{
 		//automatically reset if a player doesn't score
-		if(puckReleased && !goalScored)
+		if(puckReleased && !goalScored && !gameEnded)
 		{
 			timeSinceRelease += Time.deltaTime;
 			if(timeSinceRelease > 3f)

@@ -404,12 +404,12 @@ public class ChallengeTests : World
 	}
 
 	[Fact]
-	public void ShootoutGivesTenShotsAndScoresEachGoalOnce()
+	public void ShootoutGivesElevenShotsAndScoresEachGoalOnce()
 	{
 		GameManager game = Play(Type.SHOOTOUT);
 		Shootout_Manager shootout = game.shootoutManager;
 		GameObject goal = Find<ShootoutGoal>().gameObject;
-		for (int shot = 0; shot < 10; shot++)
+		for (int shot = 0; shot < 11; shot++)
 		{
 			Host.Run(3.1f, 0.05f);
 			Assert.Equal("Shots Remaining: " + (10 - shot), shootout.shotsRemainingText.text);
@@ -423,6 +423,7 @@ public class ChallengeTests : World
 		Assert.Equal(4, ChallengeManager.challengeScore);
 		Host.Run(3.1f);
 		Assert.True(game.challengeOverInfo.overlayOpen);
+		Assert.Equal(7, shootout.shotsMissed);
 		Assert.Empty(Host.Errors);
 	}
 
@@ -448,6 +449,7 @@ public class ChallengeTests : World
 		Assert.Equal(3, ChallengeManager.challengeScore);
 		Host.Run(3.1f);
 		Assert.True(game.challengeOverInfo.overlayOpen);
+		Assert.Equal(7, goalie.shotsMissed);
 		Assert.Empty(Host.Errors);
 	}
 
