@@ -50,7 +50,7 @@ public class AccountManager : MonoBehaviour {
 			singleAccountString += ",";
 			singleAccountString += accounts[i].deaths.ToString();
 			singleAccountString += ",";
-			singleAccountString += accounts[i].holdTime.ToString();
+			singleAccountString += accounts[i].holdTime.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			
 			for(int t = 0; t < accounts[i].challengeScores.Length; t++) {
 				singleAccountString += ",";
@@ -91,7 +91,7 @@ public class AccountManager : MonoBehaviour {
 				account.selfGoals = int.Parse(singleAccount[5]);
 				account.checks = int.Parse(singleAccount[6]);
 				account.deaths = int.Parse(singleAccount[7]);
-				account.holdTime = float.Parse(singleAccount[8]);
+				account.holdTime = float.Parse(singleAccount[8], System.Globalization.CultureInfo.InvariantCulture);
 				
 				// Records with fewer fields come from older saves and get default challenge
 				// scores. A record with 10 to 18 fields would throw.
