@@ -100,6 +100,8 @@ public class MenuAIBox : MonoBehaviour
 		{
 			titleText.color = MenuGlobals.menuManager.darkGreyColor;						
 			numAIsText.color = MenuGlobals.menuManager.darkGreyColor;
+			
+			underline.SetActive(false);
 		}
 		
 		// Indexed by the team colour enum value, so colorTextMeshes must be ordered to match that

@@ -435,6 +435,27 @@ public class PlayerSelectionTests : World
 	}
 
 	[Fact]
+	public void TheAICountUnderlineShowsOnlyWhileItsFieldIsSelected()
+	{
+		Scene();
+		MenuAIBox ai = Field("AIs", manager.controllerNavigation.transform).gameObject.AddComponent<MenuAIBox>();
+		Beside(manager.controllerNavigation.selectedField, ai.GetComponent<MenuControllerNavigationField>());
+		ai.titleText = Text("Title", ai.transform);
+		ai.numAIsText = Text("Count", ai.transform);
+		ai.underline = Make("Underline", ai.transform);
+		ai.menuTeam = Make<MenuTeam>("Team", ai.transform);
+		ai.menuTeam.gameObject.SetActive(false);
+		ai.colorTextMeshes = new[] { Text("Red", ai.transform) };
+		Defaults(ai.gameObject);
+
+		Press(KeyCode.RightArrow);
+		Assert.True(ai.underline.activeSelf);
+		Press(KeyCode.LeftArrow);
+		Assert.False(ai.underline.activeSelf);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
 	public void ChooseMapHandsOnTheLineUpAndTheMapMenusStartTheMatch()
 	{
 		AccountManager.CreateNewAccount("ANN");
