@@ -39,7 +39,7 @@ public class PlayerSelectionManager_V2 : MonoBehaviour
 						if (playerBoxes[j].boxActive && playerBoxes[j].controllerNumber == i)
 							canSignInThisPlayer = false;
 					
-					if (canSignInThisPlayer && !MenuGlobals.menuManager.playerSelectionOptions_Manager.optionsOpened)
+					if (canSignInThisPlayer && currentPlayerBox < 8 && !MenuGlobals.menuManager.playerSelectionOptions_Manager.optionsOpened)
 					SignInPlayer(i);
 				}
 			}
@@ -52,7 +52,7 @@ public class PlayerSelectionManager_V2 : MonoBehaviour
 					if (playerBoxes[j].boxActive && playerBoxes[j].controllerNumber == 0)
 						canSignInThisPlayer = false;
 				
-				if (canSignInThisPlayer && !MenuGlobals.menuManager.playerSelectionOptions_Manager.optionsOpened)
+				if (canSignInThisPlayer && currentPlayerBox < 8 && !MenuGlobals.menuManager.playerSelectionOptions_Manager.optionsOpened)
 					SignInPlayer(0);
 			}
 		}

@@ -317,7 +317,10 @@ public class PlayerSelectionTests : World
 
 		Confirm(0);
 		Assert.False(boxes[1].boxActive);
+		// Pad 2 joins in the same frame as pad 1, when no box is left for it.
+		Input.Hold("A_P2");
 		Confirm(1);
+		Input.Hold("A_P2", false);
 		Assert.Equal(PlayerBox_V2.PlayerBoxState.CHOOSEACCOUNT, boxes[1].currentState);
 		Assert.Equal(1, boxes[1].controllerNumber);
 		Assert.Empty(Host.Errors);
