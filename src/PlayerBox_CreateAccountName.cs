@@ -49,6 +49,8 @@ public class PlayerBox_CreateAccountName : MonoBehaviour
 	{
 		playerBox = playerBox_;
 		
+		currentlySelectedLetter = 0;
+		
 		for (int i = 0; i < letterObjects.Length; i++)
 		{
 			// Slot i shows letter currentlySelectedLetter+i-2, so slot 2 is the selection and
@@ -85,8 +87,6 @@ public class PlayerBox_CreateAccountName : MonoBehaviour
 		
 		// Reset on every entry so a reopened box starts empty at the first letter.
 		currentName = "";
-		
-		currentlySelectedLetter = 0;
 		
 		fadeInTimer = 0.0f;
 		// Title starts transparent and fades in over 1/fadeInSpeed = 0.25 s.

@@ -49,8 +49,7 @@ public class PlayerBox_PickSymbol : MonoBehaviour
 	{
 		playerBox = playerBox_;
 
-		// Runs while currentlySelectedSymbol still holds the previous value; it is reset to 0 only
-		// afterwards.
+		currentlySelectedSymbol = 0;
 		for (int i = 0; i < symbolObjects.Length; i++)
 			AssignSymbolObject(symbolObjects[i], currentlySelectedSymbol + i-2);
 		
@@ -79,7 +78,6 @@ public class PlayerBox_PickSymbol : MonoBehaviour
 		symbolObjects[3].GetComponent<PlayerBox_Letter>().targetSize = 1.0f;
 		symbolObjects[4].GetComponent<PlayerBox_Letter>().targetSize = 1.0f;
 		
-		currentlySelectedSymbol = 0;
 		symbolNameText.text = symbolNames[currentlySelectedSymbol];
 		
 		fadeInTimer = 0;
