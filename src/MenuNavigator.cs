@@ -74,9 +74,9 @@ public class MenuNavigator : MonoBehaviour {
 		{
 			// The child menu is hidden before switching. Nothing happens at the root, where
 			// previousMenu is null.
+			selectedMenu.gameObject.BroadcastMessage("DeinitializeMenuList", SendMessageOptions.DontRequireReceiver);
 			selectedMenu.gameObject.SetActive(false);
 			selectedMenu = selectedMenu.previousMenu;
-			selectedMenu.gameObject.BroadcastMessage("DeinitializeMenuList", SendMessageOptions.DontRequireReceiver);
 			selectedElement.Deselect();
 			selectedElement = selectedMenu.defaultElement;
 			selectedElement.Select();
