@@ -243,7 +243,10 @@ public class PlayerBox_ChooseAccount : MonoBehaviour {
 		}
 		else if(accountNumber > accountList.Count-1)
 		{
-			accountDisplay.GetComponent<PlayerBox_AccountDisplay>().SetAsBlank();
+			if(accountList.Count > 0)
+				accountDisplay.GetComponent<PlayerBox_AccountDisplay>().SetAsNewAccount();
+			else
+				accountDisplay.GetComponent<PlayerBox_AccountDisplay>().SetAsBlank();
 		}
 		else
 		{
