@@ -457,7 +457,7 @@ public class LocalizationHashMaps : MonoBehaviour
 		hashTable_German.Add("sym_cross", "Kreuz");
 		
 		hashTable_English.Add("sym_hearts", "Hearts");
-		hashTable_French.Add("sym_hearts", "CÅ“ur");
+		hashTable_French.Add("sym_hearts", "Cœur");
 		hashTable_Spanish.Add("sym_hearts", "Corazones");
 		hashTable_Italian.Add("sym_hearts", "Cuori");
 		hashTable_German.Add("sym_hearts", "Herz");
@@ -1238,7 +1238,7 @@ public class LocalizationHashMaps : MonoBehaviour
 		// language separately, because the same text in different languages wraps differently.
 		hashTable_English.Add("menu_targetpracticedesc", "Can you shatter all the<br>targets with only<br>10 shots?");
 		hashTable_French.Add("menu_targetpracticedesc", "Peux-tu fracasser toutes<br>les cibles en 10 coups ?");
-		hashTable_Spanish.Add("menu_targetpracticedesc", "¿Puedes destruir todos los<br>objetivos con puntaje<br>perfecto?");
+		hashTable_Spanish.Add("menu_targetpracticedesc", "¿Puedes destruir todos los<br>objetivos con solo<br>10 disparos?");
 		hashTable_Italian.Add("menu_targetpracticedesc", "Puoi distruggere tutti i<br>bersagli con tutti i<br>10 tiri?");
 		hashTable_German.Add("menu_targetpracticedesc", "Kannst du alle Ziele mit<br>10 Schüssen treffen?");
 		
@@ -1258,7 +1258,7 @@ public class LocalizationHashMaps : MonoBehaviour
 		hashTable_French.Add("menu_goaliepracticedesc", "Enfile tes jambières et tente<br>de bloquer autant de<br>coups que tu peux.");
 		hashTable_Spanish.Add("menu_goaliepracticedesc", "Colócate tus guantes de<br>guardameta e intenta bloquear<br>todos los disparos que puedas.");
 		hashTable_Italian.Add("menu_goaliepracticedesc", "Indossa le imbottiture da<br>portiere e prova a blocare<br>più tiri che puoi.");
-		hashTable_German.Add("menu_goaliepracticedesc", "Schmeiß dich in deine<br>Torwartausrüstung<br>und blocke so viele<br>Schüsse, >wie du kannst.");
+		hashTable_German.Add("menu_goaliepracticedesc", "Schmeiß dich in deine<br>Torwartausrüstung<br>und blocke so viele<br>Schüsse, wie du kannst.");
 		
 
 
@@ -1491,7 +1491,7 @@ public class LocalizationHashMaps : MonoBehaviour
 		hashTable_English.Add("menu_matchoptions", "Match Options");
 		hashTable_French.Add("menu_matchoptions", "Options du Match");
 		hashTable_Spanish.Add("menu_matchoptions", "Opciones del partido");
-		hashTable_Italian.Add("menu_matchoptions", "Difficoltà della partita");
+		hashTable_Italian.Add("menu_matchoptions", "Opzioni della partita");
 		hashTable_German.Add("menu_matchoptions", "Match-Optionen");
 		
 		hashTable_English.Add("menu_none", "None");
@@ -1582,7 +1582,7 @@ public class LocalizationHashMaps : MonoBehaviour
 		hashTable_English.Add("lvl_superFootydesc", "It's like Boring, without the boring.");
 		hashTable_French.Add("lvl_superFootydesc", "C'est comme l'Ennui, sans l'ennui.");
 		hashTable_Spanish.Add("lvl_superFootydesc", "Es como lo aburrido, sin lo aburrido.");
-		hashTable_Italian.Add("lvl_superFootydesc", "Noioso");
+		hashTable_Italian.Add("lvl_superFootydesc", "È come Noioso, senza la noia.");
 		hashTable_German.Add("lvl_superFootydesc", "Wie Boring, aber nicht langweilig.");
 		
 		hashTable_English.Add("lvl_theTriangledesc", "For when 4 corners is just too many.");
@@ -1631,7 +1631,7 @@ public class LocalizationHashMaps : MonoBehaviour
 		hashTable_French.Add("lvl_castlesdesc", "Détruis le château, deviens un champion.");
 		hashTable_Spanish.Add("lvl_castlesdesc", "Asalta el castillo, conviértete en un campeón.");
 		hashTable_Italian.Add("lvl_castlesdesc", "Assalta il castello, diventa un campione.");
-		hashTable_German.Add("lvl_castlesdesc", "Stürme das Schluss, werde zum Champion.");
+		hashTable_German.Add("lvl_castlesdesc", "Stürme das Schloss, werde zum Champion.");
 		
 		hashTable_English.Add("lvl_minefielddesc", "How many spikes is too many spikes?");
 		hashTable_French.Add("lvl_minefielddesc", "Combien de pics sont trop de pics ?");
@@ -1699,7 +1699,7 @@ public class LocalizationHashMaps : MonoBehaviour
 		hashTable_English.Add("menu_challengefailed", "Challenge Failed");
 		hashTable_French.Add("menu_challengefailed", "Défi Échec");
 		hashTable_Spanish.Add("menu_challengefailed", "Desafío Falló");
-		hashTable_Italian.Add("menu_challengefailed", "Sfida Riuscita");
+		hashTable_Italian.Add("menu_challengefailed", "Sfida Fallita");
 		hashTable_German.Add("menu_challengefailed", "Challenge Fehlgeschlagen");
 
 		hashTable_English.Add("menu_details", "Details");

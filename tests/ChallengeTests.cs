@@ -600,11 +600,13 @@ public class ChallengeTests : World
 	[InlineData(Type.OBSTACLECOURSE, 6, 1)]
 	[InlineData(Type.OBSTACLECOURSE, 3, 2)]
 	[InlineData(Type.OBSTACLECOURSE, 0, 3)]
-	public void MedalsFollowTheScoreDirectionAndAnyMedalUnlocksTheNextBox(Type type, int score, int medals)
+	[InlineData(Type.TARGETPRACTICE, 9, 0, "Italian", "Sfida Fallita")]
+	public void MedalsFollowTheScoreDirectionAndAnyMedalUnlocksTheNextBox(Type type, int score, int medals, string language = "English", string title = null)
 	{
+		LocalizationManager.language = language;
 		ChallengeOver_Info info = Result(type, score);
 		Assert.Equal(Enumerable.Range(0, 3).Select(i => i < medals ? 1f : 0f), info.filledMedals.Select(m => m.renderer.material.color.a));
-		Assert.Equal(medals > 0 ? "Challenge Complete" : "Challenge Failed", info.challengeTitle.GetComponent<TextMesh>().text);
+		Assert.Equal(title ?? (medals > 0 ? "Challenge Complete" : "Challenge Failed"), info.challengeTitle.GetComponent<TextMesh>().text);
 		Assert.Equal(medals > 0 ? -1 : -2, AccountManager.accounts[0].challengeScores[(int)type + 1]);
 		Assert.Empty(Host.Errors);
 	}
