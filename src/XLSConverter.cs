@@ -332,9 +332,8 @@ public class XLSConverter : MonoBehaviour
 			// name.
 			gameTextDataTable = excelReader.readXLS(Application.dataPath + "/Localization/Localization.xls");
 			
-			// Row count is fixed; rows added to the sheet beyond this are ignored, and a sheet
-			// with fewer rows throws.
-			int totalEntriesCount = 236;
+			// Every row of the sheet is converted, however many it has.
+			int totalEntriesCount = gameTextDataTable.Rows.Count;
 			
 			// Five lines per row, one per language: 236 rows give 1180 Add calls. A duplicate key
 			// makes Hashtable.Add throw when the generated Start runs.
@@ -342,9 +341,8 @@ public class XLSConverter : MonoBehaviour
 			{
 				for(int j=0; j<languageNames.Length; j++)
 				{
-					// Cell text is pasted between quotes unescaped, so a quote or backslash in a
-					// cell breaks the generated source.
-					string newLine = "\t\thashTable_" + languageNames[j] + ".Add(\"" + gameTextDataTable.Rows[i][gameTextDataTable.Columns[0].ColumnName] + "\", \"" + gameTextDataTable.Rows[i][languageNames[j]] + "\");\n";
+					// Backslashes and quotes in a cell are escaped so the text stays one string literal.
+					string newLine = "\t\thashTable_" + languageNames[j] + ".Add(\"" + gameTextDataTable.Rows[i][gameTextDataTable.Columns[0].ColumnName].ToString().Replace("\\", "\\\\").Replace("\"", "\\\"") + "\", \"" + gameTextDataTable.Rows[i][languageNames[j]].ToString().Replace("\\", "\\\\").Replace("\"", "\\\"") + "\");\n";
 
 					// Replace Unicode characters here
 					for(int p=0; p<unicodeCharacters.Count; p++)

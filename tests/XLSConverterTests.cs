@@ -31,7 +31,7 @@ public class XLSConverterTests : World
 		for (int c = 0; c < header.Length; c++) first.CreateCell(c).SetCellValue(header[c]);
 		for (int r = 0; r < rows; r++)
 		{
-			string[] cells = { "KEY_" + r, "Play " + r, "Été " + r, "¿Año " + r + "?", "Città " + r, "Größe " + r };
+			string[] cells = { "KEY_" + r, r == 1 ? "Say \"hi\" \\ 1" : "Play " + r, "Été " + r, "¿Año " + r + "?", "Città " + r, "Größe " + r };
 			IRow row = sheet.CreateRow(r + 1);
 			for (int c = 0; c < cells.Length; c++) row.CreateCell(c).SetCellValue(cells[c]);
 		}
@@ -64,18 +64,23 @@ public class XLSConverterTests : World
 		Assert.Equal("\t\thashTable_French.Add(\"KEY_0\", \"\\u00c9t\\u00e9 0\");", adds[1]);
 		Assert.Equal("\t\thashTable_Spanish.Add(\"KEY_0\", \"\\u00bfA\\u00f1o 0?\");", adds[2]);
 		Assert.Equal("\t\thashTable_Italian.Add(\"KEY_0\", \"Citt\\u00e0 0\");", adds[3]);
+		Assert.Equal("\t\thashTable_English.Add(\"KEY_1\", \"Say \\\"hi\\\" \\\\ 1\");", adds[5]);
 		Assert.Equal("\t\thashTable_German.Add(\"KEY_235\", \"Gr\\u00f6\\u00dfe 235\");", adds.Last());
 		Assert.DoesNotContain(code, ch => ch > 127);
 		Assert.EndsWith(adds.Last() + "\n\n\t\tMenuGlobals.menuManager.localizationManager.Initialize();\n\t}\n}", code);
 	}
 
-	[Fact]
-	public void ASheetWithFewerRowsThrowsAndWritesNothing()
+	[Theory]
+	[InlineData(10)]
+	[InlineData(240)]
+	public void EveryRowOfASheetOfAnyLengthIsWritten(int rows)
 	{
-		XLSConverter converter = Convert(10);
+		XLSConverter converter = Convert(rows);
 
-		Assert.Contains("There is no row at position 10", Assert.Single(Host.Errors));
+		Assert.Empty(Host.Errors);
 		Assert.False(converter.convert);
-		Assert.False(File.Exists(Output));
+		string[] adds = File.ReadAllText(Output).Split('\n').Where(l => l.Contains(".Add(")).ToArray();
+		Assert.Equal(rows * 5, adds.Length);
+		Assert.StartsWith("\t\thashTable_German.Add(\"KEY_" + (rows - 1) + "\"", adds.Last());
 	}
 }
