@@ -5,6 +5,7 @@ public class LocalizedTextMesh : MonoBehaviour
 	public string textKey;
 	public string text;
 	bool initialized;
+	string shownLanguage;
 
 	/// <summary>
 	/// Called by LocalizationManager; the &lt;br&gt; replacement throws if the key has no entry and
@@ -16,16 +17,19 @@ public class LocalizedTextMesh : MonoBehaviour
 		GetComponent<TextMesh>().text = newText.Replace("<br>", "\n");
 
 		initialized = true;
+		shownLanguage = LocalizationManager.language;
 	}
 
 	void Update()
 	{
-		// Meshes created after the manager ran pick up their text here, once.
-		if(!initialized && MenuGlobals.menuManager.localizationManager.initialized)
+		// Meshes created after the manager ran, or hidden while the language changed, pick up
+		// their text here, once.
+		if((!initialized || shownLanguage != LocalizationManager.language) && MenuGlobals.menuManager.localizationManager.initialized)
 		{
 			GetComponent<TextMesh>().text = ((string)LocalizationManager.gameTextHashTable[textKey]).Replace("<br>", "\n");
 			
 			initialized = true;
+			shownLanguage = LocalizationManager.language;
 		}
 	}
 }

@@ -578,6 +578,13 @@ public class MenuTests : World
 		Assert.Equal("Localization", Text(root, "menu_localization"));
 		Keys(KeyCode.S, KeyCode.S);
 		Assert.Equal("Localisation", Text(root, "menu_localization"));
+		// A text hidden while the language changes shows the new one when shown again.
+		Find(root, "menu_localization").gameObject.SetActive(false);
+		Press(KeyCode.W);
+		Find(root, "menu_localization").gameObject.SetActive(true);
+		Host.Frame();
+		Assert.Equal("Localization", Text(root, "menu_localization"));
+		Press(KeyCode.S);
 		Assert.Equal("French", PlayerPrefs.GetString("LocalizationLanguage"));
 		Assert.True(Find(root, "lang_french").transform.Find("Flag").gameObject.activeSelf);
 		Assert.False(Find(root, "lang_english").transform.Find("Flag").gameObject.activeSelf);
