@@ -24,6 +24,7 @@ public class LocalizationMenuChoice : MonoBehaviour {
 					MenuGlobals.menuManager.localizationManager.Initialize();
 					
 					for(int x = 0; x < textMeshes.Length; x++) {
+						textMeshes[x].Initialize((string)LocalizationManager.gameTextHashTable[textMeshes[x].textKey]);
 						textMeshes[x].text = (string)LocalizationManager.gameTextHashTable[textMeshes[x].GetComponent<LocalizedTextMesh>().textKey];
 					}
 					
