@@ -2,11 +2,16 @@ using UnityEngine;
 
 public class SpikeToggle : MonoBehaviour
 {
+	void Start ()
+	{
+		// Cleared once when the arena starts; Tab and any pad's Y button then flip it until the
+		// next press, and two presses in the same frame cancel out.
+		ArenaManager.noSpikes = false;
+	}
+
 	// Update is called once per frame
 	void Update ()
 	{
-		// Tab and any pad's Y button flip it until the next press; two presses in the same frame
-		// cancel out.
 		if (Input.GetKeyDown(KeyCode.Tab))
 		{
 			ArenaManager.noSpikes = !ArenaManager.noSpikes;
