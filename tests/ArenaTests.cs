@@ -149,8 +149,8 @@ public class ArenaTests : ArenaWorld
 		Assert.Same(game.puck, robot.carryObject);
 		Assert.False(puck.beingShotAtGoal);
 		Assert.Equal(opponent ? 1 : 0, robot.playerData.interceptions);
-		Host.Run(1);
-		Assert.Equal(opponent ? -1 : 1, puck.passTimer, 1); // pass time runs only for a teammate's catch
+		Host.Frame();
+		Assert.Equal(opponent ? -1 : Time.deltaTime, puck.passTimer); // pass time runs only for a teammate's catch
 	}
 
 	[Fact]
